@@ -1,0 +1,24 @@
+using System;
+
+namespace TelnoVel
+{
+    /// <summary>
+    /// Percent runs from 0 to MaxPercent, and MaxPercent is not always 100.
+    /// </summary>
+    public class CopyFileProgressEventArgs : EventArgs
+    {
+        public int Percent { get; private set; }
+        /// <summary>
+        /// The updaters set this to the step count times 100, while Percent is already divided by
+        /// the step count.
+        /// </summary>
+        public int MaxPercent { get; private set; }
+
+        public CopyFileProgressEventArgs(int perc, int maxPerc)
+        {
+            this.Percent = perc;
+            this.MaxPercent = maxPerc;
+        }
+    }
+
+}
