@@ -99,6 +99,7 @@ namespace TelnoVel
                 File.Delete(file);
         }
 
+        /// <returns>True if one or more firmware files are present</returns>
         public bool FirmwareFilesPresent
         {
             get
@@ -107,6 +108,11 @@ namespace TelnoVel
             }
         }
 
+        /// <summary>
+        /// Checks if firmfiles are present and newer than the device's installed version
+        /// </summary>
+        /// <param name="installedVersions">The device's version that should be checked</param>
+        /// <returns>True if a firmware file is present and newer</returns>
         public bool IsUpdateRequired(VersionInfo installedVersions)
         {
             return fwFiles.Files.Any(f => f.IsNewerThan(installedVersions));
@@ -132,7 +138,7 @@ namespace TelnoVel
         private async Task CopyFirmwareFile(FwFile file)
         {
             // Copy file
-            string destFile = Path.Combine(drive, DEVICE_UPDATE_DIR, file.Filename);
+            string destFile = Path.Combine(drive, DEVICE_UPDATE_DIR, file.DestFilename);
             await CopyWithProgressReport(file.FullPath, destFile);
 
             if (!VerifyMD5(destFile, file.MD5Info.MD5))
@@ -157,7 +163,7 @@ namespace TelnoVel
             {
                 if (fwFile.IsPresent)
                 {
-                    if (installLevel == InstallLevel.FORCED)
+                    if (installLevel == InstallLevel.FULL_UPDATE)
                         transferFiles.Add(fwFile);
                     else
                     {

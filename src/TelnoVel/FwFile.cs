@@ -66,7 +66,7 @@ namespace TelnoVel
                 {
                     case FileTypeEnum.DISKIMAGE:
                         // A disk image never counts as newer, so it is transferred only by
-                        // SYSTEM_UPDATE or FORCED.
+                        // SYSTEM_UPDATE or FULL_UPDATE.
                         newer = false; // don't care
                         break;
 

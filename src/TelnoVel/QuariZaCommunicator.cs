@@ -289,7 +289,7 @@ namespace TelnoVel
             {
                 if (fwFile.IsPresent)
                 {
-                    if (installLevel == InstallLevel.FORCED)
+                    if (installLevel == InstallLevel.FULL_UPDATE)
                         transferFiles.Add(fwFile);
                     else
                     {
