@@ -19,6 +19,7 @@ public sealed class Firmware : IDisposable
     public string Add(string name, string content, string md5Text = "", bool badChecksum = false)
     {
         string path = Path.Combine(Dir, name);
+        Directory.CreateDirectory(Path.GetDirectoryName(path));
         File.WriteAllText(path, content);
         if (md5Text != null)
         {
