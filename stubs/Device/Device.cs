@@ -235,7 +235,7 @@ namespace Stubs
                 if (QuariZa)
                 {
                     var info = QuariZaMD5File.FromFile(archive + ".md5");
-                    if (renamed && name == "quariza-app.tar.xz" || name == "quariza-recovery.tar.xz")
+                    if ((renamed && name == "quariza-app.tar.xz") || name == "quariza-recovery.tar.xz")
                         Settings["updater"] = info.Version.ToString();
                     else if (name.TrimStart('_') == "quariza-app.tar.xz")
                         Settings["app"] = info.Version.ToString();
