@@ -56,20 +56,20 @@ namespace System.Management
             {
                 string path = m.Groups[1].Value;
                 var ends = rows.Where(r => Is(r.Class, m.Groups[2].Value))
-                    .SelectMany(r => Is(Get(r, "Antecedent"), path) ? new[] { Get(r, "Dependent") }
-                                   : Is(Get(r, "Dependent"), path) ? new[] { Get(r, "Antecedent") } : new string[0]);
-                return new ManagementObjectCollection(ends.SelectMany(end => rows.Where(r => Is(end, $"{r.Class}.DeviceID='{Get(r, "DeviceID")}'"))));
+                    .SelectMany(r => Is(Value(r, "Antecedent"), path) ? new[] { Value(r, "Dependent") }
+                                   : Is(Value(r, "Dependent"), path) ? new[] { Value(r, "Antecedent") } : new string[0]);
+                return new ManagementObjectCollection(ends.SelectMany(end => rows.Where(r => Is(end, $"{r.Class}.DeviceID='{Value(r, "DeviceID")}'"))));
             }
             throw new ArgumentException("Unsupported WQL query: " + query);
         }
 
         static bool Is(string a, string b) => string.Equals(a, b, StringComparison.OrdinalIgnoreCase);
 
-        static string Get(DeviceRow row, string name) => row.Properties.TryGetValue(name, out string value) ? value : null;
+        static string Value(DeviceRow row, string name) => row.Properties.TryGetValue(name, out string value) ? value : null;
 
         static bool Matches(DeviceRow row, string property, string op, string pattern)
         {
-            string value = Get(row, property);
+            string value = Value(row, property);
             if (value == null)
                 return false;
             if (op == "=")
