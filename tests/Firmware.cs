@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Security.Cryptography;
 
 /// <summary>
@@ -28,6 +29,10 @@ public sealed class Firmware : IDisposable
         }
         return path;
     }
+
+    /// <summary>The names of the files in a subfolder, sorted.</summary>
+    public string[] Files(string folder) =>
+        Directory.GetFiles(Path.Combine(Dir, folder)).Select(Path.GetFileName).OrderBy(n => n).ToArray();
 
     public static string Md5(string path)
     {

@@ -15,9 +15,6 @@ public class QuariZaDeviceTests
     static string Add(Firmware fw, string name, string version, string content = null) =>
         fw.Add(name, content ?? name, " " + name + "\n" + version);
 
-    static string[] Files(string dir) =>
-        Directory.GetFiles(Path.Combine(dir, QuariZaFileUpdater.DEVICE_UPDATE_DIR)).Select(Path.GetFileName).OrderBy(n => n).ToArray();
-
     [Fact]
     public async Task Update_ConnectsTransfersAndInstalls()
     {
@@ -36,7 +33,7 @@ public class QuariZaDeviceTests
             UpdateCompletedArgs result = await strategy.TriggerUpdateAsync();
 
             Assert.True(result.Success, result.ErrorMessage);
-            Assert.Equal(new[] { "quariza-app.tar.xz", "quariza-app.tar.xz.md5", "quariza-nand.tar", "quariza-nand.tar.md5" }, Files(run.Drive.Dir));
+            Assert.Equal(new[] { "quariza-app.tar.xz", "quariza-app.tar.xz.md5", "quariza-nand.tar", "quariza-nand.tar.md5" }, run.Drive.Files(QuariZaFileUpdater.DEVICE_UPDATE_DIR));
             info = await strategy.OnDeviceConnectedAsync(detector.COMPort);
             Assert.EndsWith("APP 2.0.2, OS 20250301, FPGA 1.2.0", info.StatusText);
         }
@@ -53,7 +50,7 @@ public class QuariZaDeviceTests
 
             await new QuariZaFileUpdater(drive.Dir, fw.Dir).TransferFiles(Installed);
 
-            Assert.Equal(new[] { "_quariza-app.tar.xz", "_quariza-app.tar.xz.md5", "quariza-app.tar.xz", "quariza-app.tar.xz.md5" }, Files(drive.Dir));
+            Assert.Equal(new[] { "_quariza-app.tar.xz", "_quariza-app.tar.xz.md5", "quariza-app.tar.xz", "quariza-app.tar.xz.md5" }, drive.Files(QuariZaFileUpdater.DEVICE_UPDATE_DIR));
             Assert.Equal(File.ReadAllText(recovery), File.ReadAllText(Path.Combine(drive.Dir, QuariZaFileUpdater.DEVICE_UPDATE_DIR, "quariza-app.tar.xz")));
         }
     }

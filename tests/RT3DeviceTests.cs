@@ -22,9 +22,6 @@ public class RT3DeviceTests
         return fw;
     }
 
-    static string[] Sent(DeviceRun run) =>
-        Directory.GetFiles(Path.Combine(run.Drive.Dir, FileUpdater.DEVICE_UPDATE_DIR)).Select(Path.GetFileName).OrderBy(n => n).ToArray();
-
     [Fact]
     public async Task Detect_FindsTheDeviceAndShowsItsStatus()
     {
@@ -61,7 +58,7 @@ public class RT3DeviceTests
             await strategy.TransferFilesAsync(info, detector.DiskDrive, fw.Dir, InstallLevel.UPDATE_OLDER_VERSION);
             UpdateCompletedArgs result = await strategy.TriggerUpdateAsync();
 
-            Assert.Equal(new[] { "fwsystem", "fwsystem.md5" }, Sent(run));
+            Assert.Equal(new[] { "fwsystem", "fwsystem.md5" }, run.Drive.Files(FileUpdater.DEVICE_UPDATE_DIR));
             Assert.Equal(100, copied.Last());
             Assert.True(result.Success, result.ErrorMessage);
             Assert.Equal(100, progress.Last());
@@ -85,7 +82,7 @@ public class RT3DeviceTests
             await new FileUpdater(drive.Dir, fw.Dir).TransferFiles(device, level);
 
             var expected = files.Split(' ').SelectMany(f => new[] { f, f + ".md5" }).OrderBy(n => n);
-            Assert.Equal(expected, Directory.GetFiles(Path.Combine(drive.Dir, FileUpdater.DEVICE_UPDATE_DIR)).Select(Path.GetFileName).OrderBy(n => n));
+            Assert.Equal(expected, drive.Files(FileUpdater.DEVICE_UPDATE_DIR));
         }
     }
 
