@@ -78,6 +78,7 @@ public class RT3DeviceTests
         using (var fw = NewFirmware())
         {
             var device = new VersionInfo { AppVersion = new Version(5, 4, 1), TUVersion = new Version(2, 1, 0), UpdaterVersion = new Version(1, 3, 0) };
+            drive.Add(Path.Combine(FileUpdater.DEVICE_UPDATE_DIR, "diskimg.gz"), "an earlier transfer's image");
 
             await new FileUpdater(drive.Dir, fw.Dir).TransferFiles(device, level);
 

@@ -94,7 +94,7 @@ namespace TelnoVel
             string deviceUpdaterDir = Path.Combine(drive, DEVICE_UPDATE_DIR);
 
             // cleanup old firmware files
-            var files = Directory.EnumerateFiles(deviceUpdaterDir, "*.bin*");
+            var files = Directory.EnumerateFiles(deviceUpdaterDir, "*.*");
             foreach (var file in files)
                 File.Delete(file);
         }
