@@ -196,6 +196,11 @@ namespace TelnoVel
             {
                 bool connected = await deviceDetector.Detect();
 
+                // A click during the detection may have started an update. It owns the button and
+                // the timer until PostUpdate, so this tick leaves them alone.
+                if (updateRunning)
+                    return;
+
                 // Check status changed
                 if (deviceConnected != connected)
                 {
