@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Threading.Tasks;
@@ -24,14 +25,20 @@ public class QuariZaDeviceTests
         {
             Add(fw, "quariza-app.tar.xz", "2.0.2");
             Add(fw, "quariza-nand.tar", "20250301");
+            var copied = new List<CopyFileProgressEventArgs>();
+            strategy.CopyProgress += (s, e) => copied.Add(e);
             var detector = new DeviceDetector(Config, port => new QuariZaCommunicator(port));
             Assert.True(await detector.Detect());
             DeviceInfo info = await strategy.OnDeviceConnectedAsync(detector.COMPort);
             Assert.Equal("RT3 connected (COM7)!    SN 000042 | APP 2.0.1, OS 20250102, FPGA 1.2.0", info.StatusText);
 
-            await strategy.TransferFilesAsync(info, detector.DiskDrive, fw.Dir, InstallLevel.UPDATE_OLDER_VERSION);
+            // Another program reading the archive does not keep it from being copied.
+            using (File.Open(Path.Combine(fw.Dir, "quariza-app.tar.xz"), FileMode.Open, FileAccess.Read, FileShare.Read))
+                await strategy.TransferFilesAsync(info, detector.DiskDrive, fw.Dir, InstallLevel.UPDATE_OLDER_VERSION);
             UpdateCompletedArgs result = await strategy.TriggerUpdateAsync();
 
+            Assert.All(copied, e => Assert.Equal(100, e.MaxPercent));
+            Assert.Equal(100, copied.Last().Percent);
             Assert.True(result.Success, result.ErrorMessage);
             Assert.Equal(new[] { "quariza-app.tar.xz", "quariza-app.tar.xz.md5", "quariza-nand.tar", "quariza-nand.tar.md5" }, run.Drive.Files(QuariZaFileUpdater.DEVICE_UPDATE_DIR));
             info = await strategy.OnDeviceConnectedAsync(detector.COMPort);

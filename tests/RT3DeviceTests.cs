@@ -46,20 +46,23 @@ public class RT3DeviceTests
         using (var fw = NewFirmware())
         using (var strategy = new RT3UpdateStrategy(Config))
         {
-            var copied = new List<int>();
+            var copied = new List<CopyFileProgressEventArgs>();
             var progress = new List<int>();
-            strategy.CopyProgress += (s, e) => copied.Add(e.Percent);
+            strategy.CopyProgress += (s, e) => copied.Add(e);
             strategy.UpdateProgress += (s, p) => progress.Add(p);
             var detector = Detector();
             await detector.Detect();
             DeviceInfo info = await strategy.OnDeviceConnectedAsync(detector.COMPort);
             Assert.True(strategy.IsUpdateRequired(info, fw.Dir));
 
-            await strategy.TransferFilesAsync(info, detector.DiskDrive, fw.Dir, InstallLevel.UPDATE_OLDER_VERSION);
+            // Another program reading the archive does not keep it from being copied.
+            using (File.Open(Path.Combine(fw.Dir, "fwsystem"), FileMode.Open, FileAccess.Read, FileShare.Read))
+                await strategy.TransferFilesAsync(info, detector.DiskDrive, fw.Dir, InstallLevel.UPDATE_OLDER_VERSION);
             UpdateCompletedArgs result = await strategy.TriggerUpdateAsync();
 
             Assert.Equal(new[] { "fwsystem", "fwsystem.md5" }, run.Drive.Files(FileUpdater.DEVICE_UPDATE_DIR));
-            Assert.Equal(100, copied.Last());
+            Assert.All(copied, e => Assert.Equal(100, e.MaxPercent));
+            Assert.Equal(100, copied.Last().Percent);
             Assert.True(result.Success, result.ErrorMessage);
             Assert.Equal(100, progress.Last());
             info = await strategy.OnDeviceConnectedAsync(detector.COMPort);

@@ -3,14 +3,13 @@ using System;
 namespace TelnoVel
 {
     /// <summary>
-    /// Percent runs from 0 to MaxPercent, and MaxPercent is not always 100.
+    /// Percent runs from 0 to MaxPercent.
     /// </summary>
     public class CopyFileProgressEventArgs : EventArgs
     {
         public int Percent { get; private set; }
         /// <summary>
-        /// The updaters set this to the step count times 100, while Percent is already divided by
-        /// the step count.
+        /// The updaters set this to 100, because Percent is already divided by the step count.
         /// </summary>
         public int MaxPercent { get; private set; }
 

@@ -45,7 +45,7 @@ namespace TelnoVel
         {
             return Task.Run(async () =>
             {
-                using (FileStream src = new FileStream(srcFile, FileMode.Open))
+                using (FileStream src = new FileStream(srcFile, FileMode.Open, FileAccess.Read))
                 using (FileStream dst = new FileStream(destFile, FileMode.Create))
                 {
                     byte[] buf;
@@ -60,9 +60,9 @@ namespace TelnoVel
                         if (CopyProgress != null)
                         {
                             // For example, with 3 files there are 6 steps. Finishing file 1 (100)
-                            // plus file 2 at 40% gives (200+40)/6 = 40 out of a MaxPercent of 600.
+                            // plus file 2 at 40% gives (200+40)/6 = 40 out of a MaxPercent of 100.
                             var p = (totalProgressPerc + (int)((src.Position * 100.0) / src.Length)) / progressPercSteps;
-                            CopyProgress(this, new CopyFileProgressEventArgs(p, progressPercSteps * 100));
+                            CopyProgress(this, new CopyFileProgressEventArgs(p, 100));
                         }
 
                     }
@@ -196,7 +196,7 @@ namespace TelnoVel
                 finally
                 {
                     totalProgressPerc += 200;
-                    CopyProgress?.Invoke(this, new CopyFileProgressEventArgs(totalProgressPerc / progressPercSteps, progressPercSteps * 100));
+                    CopyProgress?.Invoke(this, new CopyFileProgressEventArgs(totalProgressPerc / progressPercSteps, 100));
                 }
             }
         }

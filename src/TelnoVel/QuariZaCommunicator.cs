@@ -168,7 +168,7 @@ namespace TelnoVel
         {
             // FileMode.Create truncates an existing destination, so a shorter new file leaves no
             // old bytes behind.
-            using (System.IO.FileStream src = new System.IO.FileStream(srcFile, System.IO.FileMode.Open))
+            using (System.IO.FileStream src = new System.IO.FileStream(srcFile, System.IO.FileMode.Open, System.IO.FileAccess.Read))
             using (System.IO.FileStream dst = new System.IO.FileStream(destFile, System.IO.FileMode.Create))
             {
                 byte[] buf;
@@ -189,7 +189,7 @@ namespace TelnoVel
                         // steps; at the start of file 2 (200 units) and halfway through it (50), p
                         // = 250/4 = 62.
                         var p = (totalProgressPerc + (int)((src.Position * 100.0) / src.Length)) / progressPercSteps;
-                        CopyProgress(this, new CopyFileProgressEventArgs(p, progressPercSteps * 100));
+                        CopyProgress(this, new CopyFileProgressEventArgs(p, 100));
                     }
 
                 } while (buf.Length > 0);
@@ -336,7 +336,7 @@ namespace TelnoVel
                 finally
                 {
                     totalProgressPerc += 200;
-                    CopyProgress?.Invoke(this, new CopyFileProgressEventArgs(totalProgressPerc / progressPercSteps, progressPercSteps * 100));
+                    CopyProgress?.Invoke(this, new CopyFileProgressEventArgs(totalProgressPerc / progressPercSteps, 100));
                 }
             }
         }
