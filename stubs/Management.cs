@@ -23,7 +23,7 @@ namespace System.Management
         public object this[string propertyName] => row.Properties[propertyName];
     }
 
-    public class ManagementObjectCollection : IEnumerable
+    public class ManagementObjectCollection : IEnumerable, IDisposable
     {
         readonly List<ManagementObject> objects;
 
@@ -32,9 +32,12 @@ namespace System.Management
         public int Count => objects.Count;
 
         public IEnumerator GetEnumerator() => objects.GetEnumerator();
+
+        // The rows hold nothing that needs releasing.
+        public void Dispose() { }
     }
 
-    public class ManagementObjectSearcher
+    public class ManagementObjectSearcher : IDisposable
     {
         static readonly Regex Select = new Regex(@"^\s*SELECT\s+\*\s+FROM\s+(\w+)(?:\s+WHERE\s+(\w+)\s*(LIKE|=)\s*'(.*)')?\s*$", RegexOptions.IgnoreCase);
         static readonly Regex Associators = new Regex(@"^\s*ASSOCIATORS\s+OF\s+\{(\w+\.DeviceID='.*')\}\s+WHERE\s+AssocClass\s*=\s*(\w+)\s*$", RegexOptions.IgnoreCase);
@@ -42,6 +45,8 @@ namespace System.Management
         readonly string query;
 
         public ManagementObjectSearcher(string queryString) { query = queryString; }
+
+        public void Dispose() { }
 
         public ManagementObjectCollection Get()
         {

@@ -77,8 +77,8 @@ namespace TelnoVel
 
             // The configured ID is used as a WQL LIKE pattern, so it may carry % and _ wildcards.
             // It is inserted into the query unescaped.
-            var qry = new ManagementObjectSearcher(String.Format("SELECT * FROM Win32_PnPEntity WHERE DeviceID LIKE '{0}'", config.UsbCompositeDeviceID));
-            return await Task.Run(() => { return qry.Get().Count > 0; });
+            using (var qry = new ManagementObjectSearcher(String.Format("SELECT * FROM Win32_PnPEntity WHERE DeviceID LIKE '{0}'", config.UsbCompositeDeviceID)))
+                return await Task.Run(() => { using (var results = qry.Get()) return results.Count > 0; });
         }
 
         private async Task<bool> FindAppModeCOMPort()
@@ -90,7 +90,8 @@ namespace TelnoVel
                 return false;
             }
 
-            var COMPorts = await Task.Run(() => { return new ManagementObjectSearcher("SELECT * FROM Win32_SerialPort").Get(); });
+            using (var searcher = new ManagementObjectSearcher("SELECT * FROM Win32_SerialPort"))
+            using (var COMPorts = await Task.Run(() => { return searcher.Get(); }))
             foreach (ManagementObject COMPort in COMPorts.Cast<ManagementObject>())
             {
                 // This is a prefix match on the PnP ID, so the first enumerated port whose ID
