@@ -4,7 +4,7 @@ using System.Threading.Tasks;
 using TelnoVel;
 using Xunit;
 
-/// <summary>Job 6: a device in app mode is rebooted into recovery mode and found again.</summary>
+/// <summary>A device in app mode is rebooted into recovery mode and found again.</summary>
 public class AppModeTests
 {
     [Fact]

@@ -4,7 +4,7 @@ using System.IO;
 using TelnoVel;
 using Xunit;
 
-/// <summary>Job 1: the program starts from its App.config.</summary>
+/// <summary>The program starts from its App.config.</summary>
 public class ConfigTests
 {
     [Fact]

@@ -1,7 +1,7 @@
 using TelnoVel;
 using Xunit;
 
-/// <summary>Job 2: a folder is a firmware source only when an archive has its .md5 file.</summary>
+/// <summary>A folder is a firmware source only when an archive has its .md5 file.</summary>
 public class FirmwareSourceTests
 {
     [Theory]

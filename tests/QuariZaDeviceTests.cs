@@ -6,7 +6,7 @@ using System.Threading.Tasks;
 using TelnoVel;
 using Xunit;
 
-/// <summary>Job 5: detect and update a QuariZa device.</summary>
+/// <summary>Detect and update a QuariZa device.</summary>
 public class QuariZaDeviceTests
 {
     static readonly UpdaterConfig Config = UpdaterConfig.Load();

@@ -6,7 +6,7 @@ using System.Threading.Tasks;
 using TelnoVel;
 using Xunit;
 
-/// <summary>Jobs 3 and 4: detect and update an RT3 device, as MainForm joins the classes.</summary>
+/// <summary>Detect and update an RT3 device, as MainForm joins the classes.</summary>
 public class RT3DeviceTests
 {
     static readonly UpdaterConfig Config = UpdaterConfig.Load();
